@@ -1,4 +1,3 @@
-using ObriRa.Model;
 using System.Text;
 namespace ObriRa.Common
 {

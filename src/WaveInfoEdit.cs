@@ -140,7 +140,7 @@ namespace ObriRa.Common
             this.WaveDataLength = new byte[2];
             this.TemperatureToMap = 0;
             this.TemperaturePressureData = new byte[80];
-            this.TemperatureControlType = 0;
+            this.h = 0;
             this.DotDescribe = new byte[10];
             this.WaveData = new byte[1024];
             this.CheckValue = 0;

@@ -51,8 +51,7 @@ namespace ObriRa.Common
         }
 
         /// <summary>
-        /// Each read appends the subfolders again to the same collection, so reading it twice
-        /// duplicates entries.
+        /// Each read refills the same collection with the current subfolders.
         /// </summary>
         public IEnumerable<DirectoryRecord> Directories
         {
@@ -61,6 +60,7 @@ namespace ObriRa.Common
                 if (Info != null && Info.Exists)
                 {
                     DirectoryInfo[] infos = Info.GetDirectories("*", SearchOption.TopDirectoryOnly);
+                    DirectoryData.Clear();
                     foreach (DirectoryInfo info in infos)
                     {
                         // Reads the folder's attributes through FileInfo to skip hidden folders.

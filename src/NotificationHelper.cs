@@ -19,7 +19,18 @@ namespace ObriRa.Common
         public static NotificationManager NotificationMg => lazy_notificationManager.Value;
         public static void NotificationShowInfo(string title, string message,TimeSpan? time= null)
         {
-          
+            NotificationContent content = new NotificationContent()
+            {
+                Title = title,
+                Message = message,
+                Type = NotificationType.Information
+            };
+            // Information stays up one second unless the caller gives a time.
+            if (time == null)
+            {
+                time = TimeSpan.FromSeconds(1);
+            }
+            NotificationMg.Show(content, areaName: "notificationArea", expirationTime: time);
         }
         /// <summary>
         /// 通知窗体

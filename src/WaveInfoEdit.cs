@@ -151,10 +151,9 @@ namespace ObriRa.Common
         /// </summary>
         public void RefreshCheckValue()
         {
-           
-            // XOR starts from the current CheckValue, so the result is the checksum of the fields
-            // only when CheckValue is 0 on entry. XOR order does not matter: HeadType 0x12 and
-            // HeadPos 0x01 give 0x13.
+            // XOR of the fields alone; XOR order does not matter: HeadType 0x12 and HeadPos 0x01
+            // give 0x13.
+            CheckValue = 0;
             CheckValue ^= HeadType;
             CheckValue ^= HeadPos;
             CheckValue ^= HeadHoleColumns;
@@ -196,11 +195,6 @@ namespace ObriRa.Common
             }
             // This reads the private field h, the same byte that is marshaled.
             CheckValue ^= TemperatureControlType;
-            foreach (byte item in DotDescribe)
-            {
-                CheckValue ^= item;
-            }
-
             foreach (byte item in DotDescribe)
             {
                 CheckValue ^= item;

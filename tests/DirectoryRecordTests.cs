@@ -22,6 +22,7 @@ namespace ObriRa.Common.Tests
             DirectoryRecord record = new DirectoryRecord { ItemName = root.Name, Info = root };
 
             Assert.Equal(new[] { "done", "jobs" }, record.Directories.Select(d => d.Info.Name).OrderBy(n => n));
+            Assert.Equal(2, record.Directories.Count());
             Assert.Equal(new[] { "a.prn" }, record.Files.Select(f => f.Name));
             Assert.Empty(new DirectoryRecord { Info = new DirectoryInfo(root.FullName + "-missing") }.Directories);
             Assert.Empty(new DirectoryRecord().Directories);

@@ -85,10 +85,12 @@ namespace ObriRa.Common.Tests
             wave.HeadType = 0x12;
             wave.HeadPos = 0x01;
             wave.TemperatureControlType = 0x40;
+            wave.DotDescribe[9] = 0x20;
             wave.WaveData[1023] = 0x08;
             wave.RefreshCheckValue();
+            wave.RefreshCheckValue();
 
-            Assert.Equal(0x12 ^ 0x01 ^ 0x40 ^ 0x08, wave.CheckValue);
+            Assert.Equal(0x12 ^ 0x01 ^ 0x40 ^ 0x20 ^ 0x08, wave.CheckValue);
             byte[] bytes = ToNative(wave);
             Assert.Equal(wave.CheckValue, bytes[1251]);
             Assert.Equal(0x40, bytes[(int)Marshal.OffsetOf(typeof(WaveValue), "h")]);

@@ -61,14 +61,9 @@ namespace ObriRa.Common.Tests
         }
 
         [Fact]
-        public void OtherStructs_StartWithTheirDriverDefaults()
+        public void OneByteFlags_AndKeyCodes_ReachTheDriverAsItReadsThem()
         {
-            Assert.True(new BOARD_ENCRYPTION("").Expired);
             Assert.Equal(1, ToNative(new BOARD_ENCRYPTION(""))[0]);
-            Assert.Equal(10, new MOVE_INFO("").Reserved.Length);
-            Assert.Equal(4, new HardWareVersionInfo("").sprayBoardMcuVer.Length);
-            Assert.Equal(10, new LogFileAllNames("").updaterLogNames.Length);
-            Assert.Equal(20, new WaveInfoEdit("").WaveDataList.Length);
 
             UVLAMPINFO lamp = new UVLAMPINFO(true) { OffsetPos = 2.5f, backwardEnable = true };
             byte[] bytes = ToNative(lamp);

@@ -91,9 +91,9 @@ static int find_section(IniText *ini, const char *section)
     int i;
     for (i = 0; i < ini->count; i++)
     {
-        char *open = strchr(ini->lines[i], '[');
-        char *close = strchr(ini->lines[i], ']');
-        if (open != NULL && close > open)
+        char *open = ini->lines[i] + strspn(ini->lines[i], " \t");
+        char *close = strchr(open, ']');
+        if (*open == '[' && close != NULL)
         {
             trim(open + 1, close - open - 1, name);
             if (strcasecmp(name, section) == 0)

@@ -23,7 +23,7 @@ namespace ObriRa.Common
         [DllImport("kernel32.dll", SetLastError = true)]
         private static extern short GlobalFindAtom(string lpString);
         [DllImport("kernel32.dll", SetLastError = true)]
-        private static extern short GlobalDeleteAtom(string nAtom);
+        private static extern short GlobalDeleteAtom(short nAtom);
 
         private static readonly Lazy<HotKeyHelper> _instance = new Lazy<HotKeyHelper>(() => { return new HotKeyHelper(); });
         public static HotKeyHelper Instance
@@ -66,7 +66,7 @@ namespace ObriRa.Common
             short atomId = GlobalFindAtom(actionName);
             if (atomId != 0)
             {
-                GlobalDeleteAtom(atomId.ToString());
+                GlobalDeleteAtom(atomId);
             }
             short atom = (short)GlobalAddAtom(actionName);
             HotKeyHelper.MoveActionAtomDic.Add(actionName, atom);
@@ -81,6 +81,7 @@ namespace ObriRa.Common
             // the atom still existing.
             short atom = GlobalFindAtom(actionName);
             UnregisterHotKey(hwnd, atom);
+            GlobalDeleteAtom(atom);
         }
     }
 }

@@ -97,8 +97,8 @@ namespace ObriRa.Common
         /// <param name="Section"></param>
         public void RemoveSection(string Section)
         {
-            // A null struct pointer with an empty key makes the API remove the whole section.
-            WritePrivateProfileStruct(Section, "", IntPtr.Zero, 0, path);
+            // A null key makes the API remove the whole section.
+            WritePrivateProfileStruct(Section, null, IntPtr.Zero, 0, path);
         }
     }
 }

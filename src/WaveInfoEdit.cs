@@ -15,12 +15,15 @@ namespace ObriRa.Common
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 20)]
         public WaveValue[] WaveDataList;
         /// <summary>
-        /// Slots created by the array are default structs whose byte arrays are null. Assign each
-        /// slot a new WaveValue() so every array exists at its declared length.
+        /// Each slot gets a new WaveValue so every array exists at its declared length.
         /// </summary>
         public WaveInfoEdit(string s="")
         {
             WaveDataList = new WaveValue[20];
+            for (int i = 0; i < WaveDataList.Length; i++)
+            {
+                WaveDataList[i] = new WaveValue(s);
+            }
         }
     }
     /// <summary>

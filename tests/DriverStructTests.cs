@@ -89,6 +89,11 @@ namespace ObriRa.Common.Tests
             byte[] bytes = ToNative(wave);
             Assert.Equal(wave.CheckValue, bytes[1251]);
             Assert.Equal(0x40, bytes[(int)Marshal.OffsetOf(typeof(WaveValue), "h")]);
+
+            WaveInfoEdit edit = new WaveInfoEdit("");
+            edit.WaveDataList[19].HeadType = 0x12;
+            edit.WaveDataList[19].RefreshCheckValue();
+            Assert.Equal(0x12, ToNative(edit)[25039]);
         }
     }
 }

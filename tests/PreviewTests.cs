@@ -30,8 +30,8 @@ namespace ObriRa.Common.Tests
         }
 
         /// <summary>
-        /// Runs in a domain whose program folder, also the current folder, holds ':' and has no
-        /// preview renderer beside the library.
+        /// Runs in a domain whose program folder holds ':' and has no preview renderer beside the
+        /// library; the current folder stays the tests' own.
         /// </summary>
         static void InProgramFolder()
         {
@@ -61,17 +61,8 @@ namespace ObriRa.Common.Tests
             File.WriteAllBytes(Path.Combine(program, "jobs", "a.prn"), new byte[48]);
 
             AppDomain domain = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = program + "/" });
-            string current = Environment.CurrentDirectory;
-            try
-            {
-                Environment.CurrentDirectory = program;
-                domain.SetData("prn", Path.Combine(program, "jobs", "a.prn").Replace('/', '\\'));
-                domain.DoCallBack(InProgramFolder);
-            }
-            finally
-            {
-                Environment.CurrentDirectory = current;
-            }
+            domain.SetData("prn", Path.Combine(program, "jobs", "a.prn").Replace('/', '\\'));
+            domain.DoCallBack(InProgramFolder);
 
             Assert.Equal("True False True -99", domain.GetData("steps"));
             AppDomain.Unload(domain);

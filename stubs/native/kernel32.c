@@ -230,15 +230,15 @@ long long WritePrivateProfileString(const char *section, const char *key, const 
     return save(path, &ini);
 }
 
-/* Only the form IniFile.RemoveSection uses: no struct and an empty key remove the section. */
+/* Only the forms without a struct: a null key removes the section, a key only that key. */
 int WritePrivateProfileStruct(const char *section, const char *key, const void *data, unsigned int size, const char *path)
 {
     (void)size;
     IniText ini;
     int start;
-    if (data != NULL || (key != NULL && key[0] != 0))
+    if (data != NULL || key != NULL)
     {
-        return 0;
+        return data == NULL && WritePrivateProfileString(section, key, NULL, path);
     }
     load(path, &ini);
     start = find_section(&ini, section);
@@ -291,10 +291,9 @@ short GlobalAddAtom(const char *name)
     return 0;
 }
 
-/* HotKeyHelper passes the atom as its decimal text. Gives 0 on success, else the atom. */
-short GlobalDeleteAtom(const char *text)
+/* Gives 0 on success, else the atom. */
+short GlobalDeleteAtom(unsigned short atom)
 {
-    int atom = atoi(text) & 0xFFFF;
     if (atom < 0xC000 || atomRefs[atom - 0xC000] == 0)
     {
         return (short)atom;

@@ -18,9 +18,9 @@ namespace ObriRa.Common
 
         private LogHelper()
         {
-            // Configuration loads on first use of Instance, relative to the current directory; the
-            // static loggers exist before that.
-            log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo("log4net.config"));
+            // Configuration loads on first use of Instance, from the program's folder; the static
+            // loggers exist before that.
+            log4net.Config.XmlConfigurator.Configure(new System.IO.FileInfo(System.IO.Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "log4net.config")));
         }
 
         public void WriteInfoLog(string info)

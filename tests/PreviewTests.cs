@@ -31,7 +31,7 @@ namespace ObriRa.Common.Tests
 
         /// <summary>
         /// Runs in a domain whose program folder holds ':' and has no preview renderer beside the
-        /// library; the current folder stays the tests' own.
+        /// library; the current folder is another.
         /// </summary>
         static void InProgramFolder()
         {
@@ -61,12 +61,22 @@ namespace ObriRa.Common.Tests
             File.WriteAllBytes(Path.Combine(program, "jobs", "a.prn"), new byte[48]);
 
             AppDomain domain = AppDomain.CreateDomain("program", null, new AppDomainSetup { ApplicationBase = program + "/" });
-            domain.SetData("prn", Path.Combine(program, "jobs", "a.prn").Replace('/', '\\'));
-            domain.DoCallBack(InProgramFolder);
+            string current = Environment.CurrentDirectory;
+            try
+            {
+                Environment.CurrentDirectory = Path.GetDirectoryName(program);
+                domain.SetData("prn", Path.Combine(program, "jobs", "a.prn").Replace('/', '\\'));
+                domain.DoCallBack(InProgramFolder);
+            }
+            finally
+            {
+                Environment.CurrentDirectory = current;
+            }
 
             Assert.Equal("True False True -99", domain.GetData("steps"));
             AppDomain.Unload(domain);
             Assert.Single(Directory.GetFiles(Path.Combine(program, "Preview"), "*.cache"));
+            Assert.Contains("SDK异常", File.ReadAllText(Path.Combine(program, "Log", "Error.log")));
         }
     }
 }

@@ -179,8 +179,8 @@ namespace ObriRa.Common
             // throws.
             int pos = csPrn.LastIndexOf('\\');
             string path = csPrn.Substring(0, pos);
-            // One cache INI per folder in the program's Preview folder, keyed by file name, stores the
-            // last write time the preview was built from.
+            // One cache INI per folder in the program's Preview folder, keyed by file name, stores
+            // the last write time the preview was built from.
             IniFile ini = new IniFile(AppDomain.CurrentDomain.BaseDirectory + "Preview\\" + path.Replace(":", "").Replace("&", "&&").Replace("\\", "&$") + ".cache");
             string file = csPrn.Substring(pos + 1);
             string tm = ini.GetString(file, "Modify", "");

@@ -100,12 +100,12 @@ namespace ObriRa.Common
         /// <summary>
         /// 温度控制类型
         /// </summary>
-        byte h;
+        byte temperatureControlType;
         /// <summary>
-        /// The private field h is what gets marshaled, between TemperaturePressureData and
-        /// DotDescribe; the property only wraps it.
+        /// The private field temperatureControlType is what gets marshaled, between
+        /// TemperaturePressureData and DotDescribe; the property only wraps it.
         /// </summary>
-        public byte TemperatureControlType { get => h; set => h = value; }
+        public byte TemperatureControlType { get => temperatureControlType; set => temperatureControlType = value; }
         /// <summary>
         /// 描述头数据
         /// 0~7:头列数,8~15:头类型,16~17:对应上下偏移位置
@@ -143,7 +143,7 @@ namespace ObriRa.Common
             this.WaveDataLength = new byte[2];
             this.TemperatureToMap = 0;
             this.TemperaturePressureData = new byte[80];
-            this.h = 0;
+            this.temperatureControlType = 0;
             this.DotDescribe = new byte[10];
             this.WaveData = new byte[1024];
             this.CheckValue = 0;
@@ -196,7 +196,7 @@ namespace ObriRa.Common
             {
                 CheckValue ^= item;
             }
-            // This reads the private field h, the same byte that is marshaled.
+            // This reads the private field temperatureControlType, the same byte that is marshaled.
             CheckValue ^= TemperatureControlType;
             foreach (byte item in DotDescribe)
             {

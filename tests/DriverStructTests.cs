@@ -88,7 +88,7 @@ namespace ObriRa.Common.Tests
             Assert.Equal(0x12 ^ 0x01 ^ 0x40 ^ 0x20 ^ 0x08, wave.CheckValue);
             byte[] bytes = ToNative(wave);
             Assert.Equal(wave.CheckValue, bytes[1251]);
-            Assert.Equal(0x40, bytes[(int)Marshal.OffsetOf(typeof(WaveValue), "h")]);
+            Assert.Equal(0x40, bytes[(int)Marshal.OffsetOf(typeof(WaveValue), "temperatureControlType")]);
 
             WaveInfoEdit edit = new WaveInfoEdit("");
             edit.WaveDataList[19].HeadType = 0x12;

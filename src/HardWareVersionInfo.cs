@@ -37,22 +37,22 @@ namespace ObriRa.Common
         /// </summary>
         public HardWareVersionInfo(string t)
         {
-            apsMainVer = (default(StringAlias));
-            apsUpdaterVer = (default(StringAlias));
-            mainFpgaVer = (default(StringAlias));
-            cleanBoardVer = (default(StringAlias));
-            keyBoardVer = (default(StringAlias));
+            apsMainVer = default(StringAlias);
+            apsUpdaterVer = default(StringAlias);
+            mainFpgaVer = default(StringAlias);
+            cleanBoardVer = default(StringAlias);
+            keyBoardVer = default(StringAlias);
             switchFpgaVer = new StringAlias[4];
             sprayBoardFpgaVer = new StringAlias[4];
             sprayBoardMcuVer = new StringAlias[4];
             for (int i = 0; i < 4; i++)
             {
-                switchFpgaVer[i] = (default(StringAlias));
-                sprayBoardFpgaVer[i] = (default(StringAlias));
-                sprayBoardMcuVer[i] = (default(StringAlias));
+                switchFpgaVer[i] = default(StringAlias);
+                sprayBoardFpgaVer[i] = default(StringAlias);
+                sprayBoardMcuVer[i] = default(StringAlias);
             }
-            CDKeyInfo = (default(StringAlias));
-            WaveformInfo = (default(StringAlias));
+            CDKeyInfo = default(StringAlias);
+            WaveformInfo = default(StringAlias);
         }
 
     }

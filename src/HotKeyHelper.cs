@@ -14,7 +14,7 @@ namespace ObriRa.Common
         public static Dictionary<string, short> MoveActionAtomDic = new Dictionary<string, short>();
 
         [DllImport("user32.dll", SetLastError = true)]
-        private static extern bool RegisterHotKey(IntPtr hWnd, int id, ModifierKeys fsModifuers, int vk);
+        private static extern bool RegisterHotKey(IntPtr hWnd, int id, ModifierKeys fsModifiers, int vk);
         [DllImport("user32.dll", SetLastError = true)]
         private static extern bool UnregisterHotKey(IntPtr hWnd, int id);
 
@@ -68,7 +68,7 @@ namespace ObriRa.Common
             {
                 GlobalDeleteAtom(atomId);
             }
-            short atom = (short)GlobalAddAtom(actionName);
+            short atom = GlobalAddAtom(actionName);
             HotKeyHelper.MoveActionAtomDic.Add(actionName, atom);
             // Ctrl plus the arrow key; the atom value is the hotkey id, which is what the
             // WM_HOTKEY handler receives.

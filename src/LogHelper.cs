@@ -36,8 +36,7 @@ namespace ObriRa.Common
             if (loginfo.IsInfoEnabled)
             {
                 // Serialized only when info logging is enabled, so the cost is skipped otherwise.
-                string ss = JsonConvert.SerializeObject(jsonObject);
-                loginfo.Info(info + ss);
+                loginfo.Info(info + JsonConvert.SerializeObject(jsonObject));
             }
         }
 

@@ -43,7 +43,7 @@ namespace ObriRa.Common
                Title = title,Message = message,Type = NotificationType.Information,
             };
             // Every helper targets the NotificationArea named "notificationArea", so renaming that
-            // area in the view means changing all four calls. Info messages always close after one
+            // area in the view means changing all five calls. Info messages always close after one
             // second.
             NotificationMg.Show(content, areaName: "notificationArea", expirationTime: TimeSpan.FromSeconds(1));
         }
